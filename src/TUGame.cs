@@ -176,9 +176,8 @@ namespace jp.sytelio.free.tugame {
 		}
 
 		public static float random() {
-			// Next() returns a non-negative int, so despite the float return type this is a whole
-			// number, not a value in 0..1.
-			return s_rand.Next();
+			// A whole number below 2^24 over 2^24 is exact in a float, so the result stays below 1.
+			return s_rand.Next(1 << 24) / (float)(1 << 24);
 		}
 
 		public static int random(int n) {

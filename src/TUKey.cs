@@ -4,10 +4,9 @@ using System.Windows.Forms;
 namespace jp.sytelio.free.tugame {
 	public class TUKey {
 		/// <summary>
-		/// One counter per Keys name, indexed by the key code; codes at or past the name count
-		/// throw.
+		/// One counter per key code, 0 to 255, indexed by the key code.
 		/// </summary>
-		public static sbyte[] s_sbaKey = new sbyte[Enum.GetNames(typeof(Keys)).Length];
+		public static sbyte[] s_sbaKey = new sbyte[256];
 
 		/// <summary>
 		/// Held keys count up from 1 and stop at 126, so the sbyte never overflows; 0 means

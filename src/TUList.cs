@@ -9,9 +9,9 @@ namespace jp.sytelio.free.tugame {
 		public void clear() { base.Clear(); }
 		public void remove(T item) { base.Remove(item); }
 		/// <summary>
-		/// Never removes anything and always returns false.
+		/// Removes every element found in the collection; returns whether the list changed.
 		/// </summary>
-		public bool removeAll(IEnumerable<T> collection) { return false; }
+		public bool removeAll(IEnumerable<T> collection) { return base.RemoveAll(new List<T>(collection).Contains) > 0; }
 		public int size() { return base.Count; }
 	}
 }

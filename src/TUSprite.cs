@@ -10,7 +10,7 @@ namespace jp.sytelio.free.tugame {
 		public float m_x, m_y;
 		private TUImage m_tui;
 		private float m_fCollisionH, m_fCollisionW;
-		private float m_fMoveSpeed = 1;
+		public float m_fMoveSpeed = 1;
 
 		public TUSprite(TUImage tui) { m_tui = tui; }
 		public TUSprite(String fname) { m_tui = new TUImage(fname); }

@@ -12,12 +12,11 @@ namespace jp.sytelio.free.tugame {
 		public int m_iAngle;
 		private int[][] m_iaaAnimation;
 		/// <summary>
-		/// This field hides the base move speed; count uses this one, while setMoveSpeed writes the
-		/// base field.
+		/// Stands until it is given a move speed.
 		/// </summary>
-		public float m_fMoveSpeed;
 		public TUSprite4(TUImageChip tuic, float x, float y, int[][] iaa, int spd) : base(tuic, x, y, iaa[0], spd) {
 			m_iaaAnimation = iaa;
+			m_fMoveSpeed = 0;
 		}
 		public int getAngleX() { return s_iaAngleX[m_iAngle]; }
 		public int getAngleX(TUSprite4 tus) {
