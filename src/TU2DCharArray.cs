@@ -14,6 +14,7 @@ namespace jp.sytelio.free.tugame {
 		}
 
 		public TU2DCharArray(int size, float font, float numsize, float numwidth) : base(size) {
+			set(new TUFont(font));
 			m_fNumSize = numsize;
 			m_fNumWidth = numwidth;
 		}
@@ -22,6 +23,7 @@ namespace jp.sytelio.free.tugame {
 		}
 
 		public TU2DCharArray(char[] ca, float font) : base(ca) {
+			set(new TUFont(font));
 		}
 
 		public TU2DCharArray(char[] ca, TUFont tuf) : base(ca) {

@@ -5,9 +5,6 @@ namespace jp.sytelio.free.tugame {
 
 		public float x, y, width, height;
 
-		private Brush m_brush;
-		private Pen m_pen;
-
 		public TU2DEllipse() {
 		}
 
@@ -16,10 +13,12 @@ namespace jp.sytelio.free.tugame {
 			this.y = y;
 			this.width = width;
 			this.height = height;
+			this.m_shape = new TUShape(x, y, width, height);
 		}
 
 		/// <summary>
-		/// Coordinates here are added to the passed offset; m_x and m_y are not used.
+		/// Coordinates here are added to the passed offset, which is m_x and m_y inside the
+		/// offset the shape is drawn at.
 		/// </summary>
 		public override void draw(Graphics g,float x,float y) {
 			if (this.m_bFill) {
@@ -27,22 +26,6 @@ namespace jp.sytelio.free.tugame {
 			} else {
 				g.DrawEllipse(getPen(), x+this.x, y+this.y, this.width, this.height);
 			}
-		}
-
-		private Brush getBrush() {
-			// Brush and pen are made once from the colour at first use; later setColor or
-			// setStroke calls do not change them.
-			if (m_brush==null) {
-				m_brush=new SolidBrush(m_color.getNColor());
-			}
-			return m_brush;
-		}
-
-		private Pen getPen() {
-			if (m_pen==null) {
-				m_pen=new Pen(m_color.getNColor(), m_fStroke);
-			}
-			return m_pen;
 		}
 	}
 }

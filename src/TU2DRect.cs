@@ -3,9 +3,6 @@ using System.Drawing;
 namespace jp.sytelio.free.tugame {
 	public class TU2DRect : TU2DShape {
 
-		private Brush m_brush;
-		private Pen m_pen;
-
 		public TU2DRect() {
 			this.m_shape=new TUShape();
 		}
@@ -23,12 +20,7 @@ namespace jp.sytelio.free.tugame {
 		/// TranslateTransform.
 		/// </summary>
 		public override void draw(float x,float y) {
-			Graphics g=TUGame.getGraphics();
-			if (this.m_bFill) {
-				g.FillRectangle(getBrush(), x+getX(), y+getY(), getWidth(), getHeight());
-			} else {
-				g.DrawRectangle(getPen(), x+getX(), y+getY(), getWidth(), getHeight());
-			}
+			draw(TUGame.getGraphics(), x, y);
 		}
 
 		public override void draw(Graphics g, float x, float y) {
@@ -38,22 +30,5 @@ namespace jp.sytelio.free.tugame {
 				g.DrawRectangle(getPen(), x+getX(), y+getY(), getWidth(), getHeight());
 			}
 		}
-
-		private Brush getBrush() {
-			// Made once from the colour at first use; later colour or stroke changes are not
-			// picked up.
-			if (m_brush==null) {
-				m_brush=new SolidBrush(m_color.getNColor());
-			}
-			return m_brush;
-		}
-
-		private Pen getPen() {
-			if (m_pen==null) {
-				m_pen=new Pen(m_color.getNColor(), m_fStroke);
-			}
-			return m_pen;
-		}
-
 	}
 }

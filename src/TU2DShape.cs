@@ -20,6 +20,8 @@ namespace jp.sytelio.free.tugame {
 		/// </summary>
 		protected float m_fStroke=1;
 
+		private Pen m_pen;
+
 		public TU2DShape() {
 			this.m_color=new TUColor(0xffffffff);
 		}
@@ -81,6 +83,20 @@ namespace jp.sytelio.free.tugame {
 
 		public float getY() {
 			return m_shape.getY()+m_y;
+		}
+
+		/// <summary>
+		/// Brush and pen follow the current colour and stroke at every draw.
+		/// </summary>
+		protected Brush getBrush() {
+			return m_color.getSolidBrush();
+		}
+
+		protected Pen getPen() {
+			if (m_pen==null || m_pen.Color.ToArgb()!=m_color.getARGB() || m_pen.Width!=m_fStroke) {
+				m_pen=new Pen(m_color.getNColor(), m_fStroke);
+			}
+			return m_pen;
 		}
 
 		public TU2DShape set(TUColor tuc) {

@@ -109,9 +109,11 @@ namespace jp.sytelio.free.tugame {
 		}
 
 		public static void drawRoundRect(float x, float y, float width, float height, float arcWidth, float arcHeight) {
+			s_tup.drawRoundRect(x, y, width, height, arcWidth, arcHeight);
 		}
 
 		public static void fillArc(float x, float y, float width, float height, float startAngle, float arcAngle) {
+			s_tup.fillArc(x, y, width, height, startAngle, arcAngle);
 		}
 
 		public static void fillRect(float x, float y, float width, float height) {

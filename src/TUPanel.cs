@@ -18,7 +18,7 @@ namespace jp.sytelio.free.tugame {
 		private TUPanelListener m_tupl;
 		private Graphics m_g;
 		private SolidBrush m_sb;
-		private float m_fOrthoW, m_fOrthoH, m_fScaleX = 1, m_fScaleY = 1;
+		private float m_fOrthoW, m_fOrthoH, m_fScaleX = 1, m_fScaleY = 1, m_fStroke = 1;
 		private bool m_bAspectRatio;
 		private float m_x, m_y;
 
@@ -53,6 +53,8 @@ namespace jp.sytelio.free.tugame {
 			// over ortho 320 gives 2.
 			if (m_fOrthoW != 0) m_fScaleX = getWidth() / m_fOrthoW;
 			if (m_fOrthoH != 0) m_fScaleY = getHeight() / m_fOrthoH;
+			// Keeping the aspect ratio, both axes take the smaller scale.
+			if (m_bAspectRatio && m_fOrthoW != 0 && m_fOrthoH != 0) m_fScaleX = m_fScaleY = Math.Min(m_fScaleX, m_fScaleY);
 			// Transform is only applied when scaled, so unscaled drawing keeps the default modes.
 			if (m_fScaleX != 1 || m_fScaleY != 1) {
 				m_g.ScaleTransform(m_fScaleX, m_fScaleY);
@@ -114,6 +116,19 @@ namespace jp.sytelio.free.tugame {
 			m_y = y + getFontSize();
 			return true;
 		}
+		public void drawRoundRect(float x, float y, float width, float height, float arcWidth, float arcHeight) {
+			using (Pen pen = new Pen(m_sb.Color, m_fStroke))
+			using (GraphicsPath path = TU2DRoundRect.createPath(x, y, width, height, arcWidth, arcHeight)) {
+				m_g.DrawPath(pen, path);
+			}
+		}
+		/// <summary>
+		/// Angles in degrees, 0 at 3 o'clock and positive counter-clockwise, so 0, 90 fills the
+		/// upper-right quarter.
+		/// </summary>
+		public void fillArc(float x, float y, float width, float height, float startAngle, float arcAngle) {
+			m_g.FillPie(m_sb, x, y, width, height, -startAngle, -arcAngle);
+		}
 		public void fillRect(float x, float y, float width, float height) {
 			if (m_sb == null) return;
 			m_g.FillRectangle(m_sb, x, y, width, height);
@@ -157,6 +172,7 @@ namespace jp.sytelio.free.tugame {
 			Location = new Point(x, y);
 		}
 		public void setStroke(float width) {
+			m_fStroke = width;
 		}
 		/// <summary>
 		/// All three styles together give flicker-free painting done entirely in OnPaint.
