@@ -8,7 +8,7 @@ namespace jp.sytelio.free.tugame {
 	/// hold wmTimer at the frame rate.
 	/// </summary>
 	public class TUGame : TUPanelListener {
-		private static TUWindowMgr<ITUWindow> s_tuwm = new TUWindowMgr<ITUWindow>();
+		protected static TUWindowMgr<ITUWindow> s_tuwm = new TUWindowMgr<ITUWindow>();
 
 		private static TUGame s_o;
 		private static Random s_rand = new Random();

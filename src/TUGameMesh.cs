@@ -34,15 +34,12 @@ namespace jp.sytelio.free.tugame {
 		}
 
 		public TUMeshWindow<T> initMesh(int width, int height, int layer, T t) {
-			// After the first call a new map replaces the field but is never passed to add, so
-			// only the first map is registered for drawing.
-			if (m_tumw != null) {
-				m_tumw = new TUMeshWindow<T>(width, height, layer, t);
+			// A later map takes the earlier one's place for drawing.
+			TUMeshWindow<T> tumw = new TUMeshWindow<T>(width, height, layer, t);
+			if (m_tumw == null || !s_tuwm.replace(m_tumw, tumw)) {
+				add(tumw);
 			}
-			else {
-				add(m_tumw = new TUMeshWindow<T>(width, height, layer, t));
-			}
-			return m_tumw;
+			return m_tumw = tumw;
 		}
 
 		public TUImageChip[] readTUImageChip(TUCSV csv) {

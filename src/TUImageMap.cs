@@ -70,8 +70,8 @@ namespace jp.sytelio.free.tugame {
 						TUGame.setColor(m_tucGrid);
 						// The grid is drawn as bars along the right and bottom edges of each cell,
 						// m_fGrid thick.
-						TUGame.fillRect(oddx+fcw - m_fGrid, oddy, fcw, fch - m_fGrid);
-						TUGame.fillRect(oddx, oddy + fch - m_fGrid, fcw, fch);
+						TUGame.fillRect(oddx+fcw - m_fGrid, oddy, m_fGrid, fch - m_fGrid);
+						TUGame.fillRect(oddx, oddy + fch - m_fGrid, fcw, m_fGrid);
 					}
 				}
 			}

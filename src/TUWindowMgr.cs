@@ -27,6 +27,14 @@ namespace jp.sytelio.free.tugame {
 		public bool remove(T t) {
 			return m_list.Remove(t);
 		}
+		/// <summary>
+		/// Puts n in t's place, so the others keep their order and indexes.
+		/// </summary>
+		public bool replace(T t, T n) {
+			int idx = m_list.IndexOf(t);
+			if (idx >= 0) m_list[idx] = n;
+			return idx >= 0;
+		}
 		public bool setEnable(int idx, bool e) {
 			bool b;
 			// Out-of-range indexes return false instead of throwing; negative ones still throw.

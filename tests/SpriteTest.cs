@@ -10,7 +10,7 @@ namespace jp.sytelio.free.tugame.tests {
 		}
 
 		static TUImageChip colours() {
-			return new TUImageChip(16, 16, new TUColor[] { new TUColor(0xFFFF0000), new TUColor(0xFF00FF00), new TUColor(0xFF0000FF), new TUColor(0xFFFFFFFF) });
+			return new TUImageChip(16, 16, Game.colours(0xFFFF0000, 0xFF00FF00, 0xFF0000FF, 0xFFFFFFFF));
 		}
 
 		[Fact]
