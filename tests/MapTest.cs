@@ -86,9 +86,7 @@ namespace jp.sytelio.free.tugame.tests {
 			int type = 0;
 			TUImageMapBase<TUImage> mb = new TUImageMapBase<TUImage>(2, 1);
 			Bitmap bmp = Game.run(g => {
-				string file = System.IO.Path.GetTempFileName();
-				System.IO.File.WriteAllText(file, "sheet.bmp, 16 ,16\n");
-				g.readTUImageChip(new TUCSV(file));
+				g.readTUImageChip(Game.csv("sheet.bmp, 16 ,16\n"));
 				g.initMesh(3, 1, 1, 0);
 				g.setMesh(g.getTUImageChip(0));
 				g.setMesh(1, 0, (short)4);

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Drawing;
 using Xunit;
 
@@ -28,9 +27,7 @@ namespace jp.sytelio.free.tugame.tests {
 
 		[Fact]
 		public void stringsFromCsvKeepTextPositionColourAndFontSizeAndDraw() {
-			string file = Path.GetTempFileName();
-			File.WriteAllText(file, "Hi,10,20,0xFFFF0000\nBig, 10, 60 ,0xFF00FF00,40\n");
-			TU2DString[] ta = TU2DString.create(new TUCSV(file));
+			TU2DString[] ta = TU2DString.create(Game.csv("Hi,10,20,0xFFFF0000\nBig, 10, 60 ,0xFF00FF00,40\n"));
 			float h0 = 0, h1 = 0;
 			Bitmap bmp = Game.run(g => {
 				h0 = ta[0].getHeight();
