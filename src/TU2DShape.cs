@@ -99,8 +99,12 @@ namespace jp.sytelio.free.tugame {
 			return m_pen;
 		}
 
+		/// <summary>
+		/// Keeps the colour itself, so a colour set at every draw reuses its brush.
+		/// </summary>
 		public TU2DShape set(TUColor tuc) {
-			return setColor(tuc.getARGB());
+			this.m_color=tuc;
+			return this;
 		}
 
 		public TU2DShape setColor(int argb) {
