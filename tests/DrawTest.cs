@@ -3,18 +3,14 @@ using Xunit;
 
 namespace jp.sytelio.free.tugame.tests {
 	public class DrawTest {
-		static TU2DRect rect(float width, float height, uint argb) {
-			return (TU2DRect)new TU2DRect(width, height).setFill(true).setColor(argb);
-		}
-
 		[Fact]
 		public void panelDrawsTextAnchorsAndStacksWhereAsked() {
 			Bitmap bmp = Game.paint(() => {
 				TUGame.setColor(0xFFFF0000);
 				TUGame.draw("W", 200, 100);
-				TUGame.draw(rect(20, 10, 0xFF00FF00), 100, 100, 0.5f, 1f);
-				TUGame.draw(rect(20, 10, 0xFF0000FF), 10, 10);
-				TUGame.draw(rect(20, 10, 0xFFFFFF00));
+				TUGame.draw(Game.rect(20, 10, 0xFF00FF00), 100, 100, 0.5f, 1f);
+				TUGame.draw(Game.rect(20, 10, 0xFF0000FF), 10, 10);
+				TUGame.draw(Game.rect(20, 10, 0xFFFFFF00));
 			});
 			Assert.True(Game.lit(bmp, 200, 100, 230, 130) > 20);
 			Assert.Equal(0xFF0000, Game.rgb(bmp, 210, 115) | Game.rgb(bmp, 212, 112) | Game.rgb(bmp, 208, 118));
@@ -53,7 +49,7 @@ namespace jp.sytelio.free.tugame.tests {
 		[Fact]
 		public void shapesTakeTheirCurrentColourAndStrokeAtEachDraw() {
 			Bitmap bmp = Game.paint(() => {
-				TU2DRect r = rect(10, 10, 0xFFFF0000);
+				TU2DShape r = Game.rect(10, 10, 0xFFFF0000);
 				TUGame.draw(r, 0, 0);
 				r.set(new TUColor(0xFF0000FF));
 				TUGame.draw(r, 20, 0);

@@ -10,10 +10,6 @@ namespace jp.sytelio.free.tugame.tests {
 			}
 		}
 
-		static TU2DShape rect(uint argb) {
-			return new TU2DRect(10, 10).setFill(true).setColor(argb);
-		}
-
 		[Fact]
 		public void onlyEnabledWindowsOfTheManagerDraw() {
 			TUWindow w0 = null, w1 = null;
@@ -38,11 +34,11 @@ namespace jp.sytelio.free.tugame.tests {
 			System.Drawing.Bitmap bmp = Game.run(g => {
 				TUWindow w = new TUWindow(100, 100, 60, 60, 0xFF808080);
 				w.setMargin(10);
-				w.add(rect(0xFFFF0000));
+				w.add(Game.rect(10, 10, 0xFFFF0000));
 				TUGame.add(w);
 				TUTableWindow t = new TUTableWindow(2, 2, 0, 0, 100, 60, 0xFF000080);
-				t.set(0, 0, rect(0xFF00FF00));
-				t.set(1, 1, rect(0xFFFFFF00));
+				t.set(0, 0, Game.rect(10, 10, 0xFF00FF00));
+				t.set(1, 1, Game.rect(10, 10, 0xFFFFFF00));
 				t.setAlign(1, 1, 0.5f, 1f);
 				TUGame.add(t);
 			});
