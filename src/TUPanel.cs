@@ -69,10 +69,11 @@ namespace jp.sytelio.free.tugame {
             this.Invalidate(); // OnPaint 呼び出し
         }
 		public void clearResolution(Bitmap bmp) { // g.ScaleTransform() で画像に調整するため，画像の方の解像度をそろえる
-			// Before the first paint there is no paint graphics, so a window graphics is created
-			// to read its DPI.
-			if (m_g == null) m_g = CreateGraphics();
-			bmp.SetResolution(m_g.DpiX, m_g.DpiY);
+			// The paint graphics is gone before the first paint and disposed after each one, so a
+			// window graphics is created to read its DPI.
+			using (Graphics g = CreateGraphics()) {
+				bmp.SetResolution(g.DpiX, g.DpiY);
+			}
 		}
 		public bool draw(TU2DDraw d) {
 			return draw(d, m_x, m_y);
