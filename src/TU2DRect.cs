@@ -20,14 +20,17 @@ namespace jp.sytelio.free.tugame {
 		/// TranslateTransform.
 		/// </summary>
 		public override void draw(float x,float y) {
-			draw(TUGame.getGraphics(), x, y);
+			draw(TUGame.getGraphics(), x+m_x, y+m_y);
 		}
 
+		/// <summary>
+		/// x,y already hold this object's offset, as draw() passes it.
+		/// </summary>
 		public override void draw(Graphics g, float x, float y) {
 			if (this.m_bFill) {
-				g.FillRectangle(getBrush(), x+getX(), y+getY(), getWidth(), getHeight());
+				g.FillRectangle(getBrush(), x+m_shape.getX(), y+m_shape.getY(), getWidth(), getHeight());
 			} else {
-				g.DrawRectangle(getPen(), x+getX(), y+getY(), getWidth(), getHeight());
+				g.DrawRectangle(getPen(), x+m_shape.getX(), y+m_shape.getY(), getWidth(), getHeight());
 			}
 		}
 	}

@@ -53,6 +53,8 @@ namespace jp.sytelio.free.tugame.tests {
 				TUGame.draw(r, 0, 0);
 				r.set(new TUColor(0xFF0000FF));
 				TUGame.draw(r, 20, 0);
+				r.setXY(50, 40);
+				r.draw();
 				TU2DShape o = new TU2DRect(40, 40).setColor(0xFF00FF00);
 				TUGame.draw(o, 100, 100);
 				o.setStroke(5);
@@ -60,6 +62,7 @@ namespace jp.sytelio.free.tugame.tests {
 			});
 			Assert.Equal(0xFF0000, Game.rgb(bmp, 5, 5));
 			Assert.Equal(0x0000FF, Game.rgb(bmp, 25, 5));
+			Assert.Equal(0x0000FF, Game.rgb(bmp, 55, 45));
 			Assert.Equal(0, Game.rgb(bmp, 102, 120));
 			Assert.Equal(0x00FF00, Game.rgb(bmp, 202, 120));
 		}
