@@ -56,9 +56,10 @@ namespace jp.sytelio.free.tugame {
 				// A 32-char buffer holds the digits, any sign and the terminator of a long.
 				m_tuca=new TU2DCharArray(32,m_tuf);
 			}
-			// Rewritten on every call, so changes to the number or zenkaku flag show on the next
-			// draw.
+			// Rewritten on every call, so changes to the number, zenkaku flag or colour show on
+			// the next draw.
 			m_tuca.set(m_n,m_bZenkaku);
+			m_tuca.set(m_color);
 			return m_tuca;
 		}
 		

@@ -28,6 +28,7 @@ namespace jp.sytelio.free.tugame.tests {
 		[Fact]
 		public void stringsFromCsvKeepTextPositionColourAndFontSizeAndDraw() {
 			TU2DString[] ta = TU2DString.create(Game.csv("Hi,10,20,0xFFFF0000\nBig, 10, 60 ,0xFF00FF00,40\n"));
+			TU2DShape n = new TU2DNumber(7).setColor(0xFF0000FF);
 			float h0 = 0, h1 = 0;
 			Bitmap bmp = Game.run(g => {
 				h0 = ta[0].getHeight();
@@ -36,6 +37,7 @@ namespace jp.sytelio.free.tugame.tests {
 				TUGame.setFont(24);
 				TUGame.draw(ta[0], 0, 0);
 				TUGame.draw(ta[1], 0, 0);
+				TUGame.draw(n, 200, 100);
 			});
 			Assert.Equal(2, ta.Length);
 			Assert.Equal("Big", ta[1].toString());
@@ -45,6 +47,10 @@ namespace jp.sytelio.free.tugame.tests {
 			Assert.Equal(0, Game.lit(bmp, 0, 0, 320, 20));
 			Assert.Equal(0xFF0000, Game.rgb(bmp, 13, 32) | Game.rgb(bmp, 13, 30) | Game.rgb(bmp, 12, 34));
 			Assert.True(Game.lit(bmp, 10, 80, 60, 100) > 20);
+			int redOrGreen = 0;
+			for (int y = 100; y < 140; y++) for (int x = 200; x < 240; x++) redOrGreen |= Game.rgb(bmp, x, y) & 0xFFFF00;
+			Assert.Equal(0, redOrGreen);
+			Assert.True(Game.lit(bmp, 200, 100, 240, 140) > 10);
 		}
 
 		[Fact]
