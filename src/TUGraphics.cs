@@ -15,7 +15,9 @@ namespace jp.sytelio.free.tugame {
 		}
 
 		public static void drawText(Bitmap bmp, string text, Font font, int x, int y, Color clr) {
-			drawText(Graphics.FromImage(bmp), text, font, x, y, clr);
+			using (Graphics g = Graphics.FromImage(bmp)) {
+				drawText(g, text, font, x, y, clr);
+			}
 		}
 	}
 }
