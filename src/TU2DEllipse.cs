@@ -6,6 +6,7 @@ namespace jp.sytelio.free.tugame {
 		public float x, y, width, height;
 
 		public TU2DEllipse() {
+			this.m_shape = new TUShape();
 		}
 
 		public TU2DEllipse(float x, float y, float width, float height) {

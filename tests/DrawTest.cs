@@ -70,11 +70,18 @@ namespace jp.sytelio.free.tugame.tests {
 		[Fact]
 		public void ellipseFillsItsBoxAndReportsItsSize() {
 			TU2DShape e = new TU2DEllipse(0, 0, 40, 30).setFill(true);
-			Bitmap bmp = Game.paint(() => TUGame.draw(e, 100, 10));
+			TU2DEllipse d = new TU2DEllipse();
+			d.width = d.height = 20;
+			d.setFill(true);
+			Bitmap bmp = Game.paint(() => {
+				TUGame.draw(e, 100, 10);
+				TUGame.draw(d, 200, 10);
+			});
 			Assert.Equal(new SizeF(40, 30), new SizeF(e.getWidth(), e.getHeight()));
 			Assert.Equal(0xFFFFFF, Game.rgb(bmp, 120, 25));
 			Assert.Equal(0xFFFFFF, Game.rgb(bmp, 102, 25));
 			Assert.Equal(0, Game.rgb(bmp, 102, 12));
+			Assert.Equal(0xFFFFFF, Game.rgb(bmp, 210, 20));
 		}
 
 		[Fact]
