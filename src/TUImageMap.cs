@@ -192,7 +192,7 @@ namespace jp.sytelio.free.tugame {
 		/// <returns></returns>
 		public int getXf(float x) {
 			// Uses the raw tile width, ignoring m_fCellX scaling and m_fLocationX scrolling.
-			return (int)(x / m_tuica[0].getWidth());
+			return (int)Math.Floor(x / m_tuica[0].getWidth());
 		}
 
 		/// <summary>
@@ -210,7 +210,7 @@ namespace jp.sytelio.free.tugame {
 		/// <param name="y"></param>
 		/// <returns></returns>
 		public int getYf(float y) {
-			return (int)(y / m_tuica[0].getHeight());
+			return (int)Math.Floor(y / m_tuica[0].getHeight());
 		}
 
 		public Boolean isIndex(int x, int y) {

@@ -153,7 +153,7 @@ namespace jp.sytelio.free.tugame {
 		/// <param name="x"></param>
 		/// <returns></returns>
 		public int getXf(float x) {
-			return (int)(x / m_tuica[0].getWidth());
+			return (int)Math.Floor(x / m_tuica[0].getWidth());
 		}
 
 		/// <summary>
@@ -171,7 +171,7 @@ namespace jp.sytelio.free.tugame {
 		/// <param name="y"></param>
 		/// <returns></returns>
 		public int getYf(float y) {
-			return (int)(y / m_tuica[0].getHeight());
+			return (int)Math.Floor(y / m_tuica[0].getHeight());
 		}
 
 		public Boolean isIndex(int x, int y) {
