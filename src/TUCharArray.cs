@@ -104,9 +104,11 @@ namespace jp.sytelio.free.tugame {
 			for (int i = 0; i < len; i++) {
 				m_ca[i] = m_ca[index + i];
 			}
-			// A terminator is written after the digits, so the buffer must hold at least one more
-			// char than the digits and sign.
-			m_ca[len]='\0';
+			// A terminator is written after the digits where there is room; a buffer they fill
+			// ends at its length, as getLength reads it.
+			if (len < m_ca.Length) {
+				m_ca[len]='\0';
+			}
 			return len;
 		}
 
@@ -126,9 +128,9 @@ namespace jp.sytelio.free.tugame {
 		}
 
 		public static char toZenkaku(char c) {
-			if (!isZenkaku(c)) {
-				// Shifts a half-width char by the fixed offset between '!' and its full-width
-				// form, so '1' maps to '１'.
+			if (c >= '!' && c <= '~') {
+				// Shifts a printable ASCII char by the fixed offset between '!' and its
+				// full-width form, so '1' maps to '１'; others, such as space and '\0', stay.
 				c=(char)(c+('！'-'!'));
 			}
 			return c;
