@@ -17,7 +17,7 @@ namespace jp.sytelio.free.tugame {
 
 		private TUPanelListener m_tupl;
 		private Graphics m_g;
-		private SolidBrush m_sb;
+		private SolidBrush m_sb, m_sbOwn;
 		private float m_fOrthoW, m_fOrthoH, m_fScaleX = 1, m_fScaleY = 1, m_fStroke = 1;
 		private bool m_bAspectRatio;
 		private float m_x, m_y;
@@ -153,7 +153,10 @@ namespace jp.sytelio.free.tugame {
 		public void setClientSize(int width, int height) { ClientSize = new Size(width, height); }
 		public void setColor(TUColor tuc) { m_sb = tuc.getSolidBrush(); }
 		public void setColor(uint argb) {
-			m_sb = new SolidBrush(getColorRGB(argb));
+			// The panel's own brush takes each new colour, so repeated calls leave no brushes behind.
+			if (m_sbOwn == null) m_sbOwn = new SolidBrush(getColorRGB(argb));
+			m_sbOwn.Color = getColorRGB(argb);
+			m_sb = m_sbOwn;
 		}
 		public void setColor(int argb) { setColor((uint)argb); }
 		public void setDesktopLocation(int x, int y) { DesktopLocation = new Point(x, y); }
