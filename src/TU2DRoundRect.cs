@@ -15,7 +15,7 @@ namespace jp.sytelio.free.tugame {
 		}
 
 		public override void draw(Graphics g, float x, float y) {
-			using (GraphicsPath path=createPath(x+getX(), y+getY(), getWidth(), getHeight(), m_fArcWidth, m_fArcHeight)) {
+			using (GraphicsPath path=createPath(x+m_shape.getX(), y+m_shape.getY(), getWidth(), getHeight(), m_fArcWidth, m_fArcHeight)) {
 				if (this.m_bFill) {
 					g.FillPath(getBrush(), path);
 				} else {

@@ -87,7 +87,7 @@ namespace jp.sytelio.free.tugame.tests {
 		[Fact]
 		public void roundRectsHaveRoundedCornersFilledOrOutlined() {
 			Bitmap bmp = Game.paint(() => {
-				TUGame.draw(new TU2DRoundRect(0, 0, 40, 40, 20, 20).setFill(true).setColor(0xFFFF0000), 10, 10);
+				TUGame.draw(new TU2DRoundRect(0, 0, 40, 40, 20, 20).setFill(true).setColor(0xFFFF0000).setXY(10, 10), 0, 0);
 				TUGame.setColor(0xFF00FF00);
 				TUGame.setStroke(3);
 				TUGame.drawRoundRect(100, 10, 60, 40, 20, 20);
