@@ -361,7 +361,7 @@ namespace jp.sytelio.free.tugame {
 		public int toInt32(T t) {
 			// ToInt32 with a null format provider uses the current culture; for integer and enum T
 			// the culture makes no difference.
-			return (int)(object)t.ToInt32(null);
+			return t.ToInt32(null);
 		}
 	}
 }
