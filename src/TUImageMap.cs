@@ -46,13 +46,12 @@ namespace jp.sytelio.free.tugame {
 		public virtual void draw(float x, float y) {
 			float fcw = getCellWidth();
 			float fch = getCellHeight();
-			int n = 0;
 			for (int iy = 0; iy < m_row; iy++) {
 				float yy = y + iy * fch;
 				if (yy >= getWindowHeightf()) {
 					return;
 				}
-				for (int ix = 0; ix < m_column; ix++, n++) {
+				for (int ix = 0; ix < m_column; ix++) {
 					float xx = x + ix * fcw;
 					if (xx >= getWindowWidthf()) {
 						break;

@@ -44,13 +44,12 @@ namespace jp.sytelio.free.tugame {
 		public void draw(Graphics g, float x, float y) {
 			int w = m_tuica[0].getWidth();
 			int h = m_tuica[0].getHeight();
-			int n = 0;
 			for (int iy = 0; iy < m_row; iy++) {
 				float yy = y + iy * h;
 				if (yy >= getWindowHeightf()) {
 					return;
 				}
-				for (int ix = 0; ix < m_column; ix++, n++) {
+				for (int ix = 0; ix < m_column; ix++) {
 					float xx = x + ix * w;
 					if (xx >= getWindowWidthf()) {
 						break;
