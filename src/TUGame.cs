@@ -280,8 +280,7 @@ namespace jp.sytelio.free.tugame {
 		}
 
 		public static long timeGetTime() {
-			// DateTime ticks are 100 ns, so dividing by 10,000 gives milliseconds.
-			return System.DateTime.Now.Ticks / (1000*10);
+			return System.DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
 		}
 
 		private int countTimer() {
@@ -301,8 +300,7 @@ namespace jp.sytelio.free.tugame {
 				// In the first frames, instead of catching up, the start time is moved so frame 1
 				// counts as on time.
 				if (m_iTimerCount <= 1) {
-					long tt = timeGetTime();
-					m_lTimerStart = tt - (long)(m_iTimerCount * 1000 / m_fFrameRate);
+					m_lTimerStart = timeGetTime() - (long)(m_iTimerCount * 1000 / m_fFrameRate);
 					t = 1;
 					break;
 				}
