@@ -45,7 +45,7 @@ namespace jp.sytelio.free.tugame {
 		public static List<TU2DNumber> createList(int size) {
 			List<TU2DNumber> lt=new List<TU2DNumber>();
 			// Adds size entries, each holding 0; zero or negative size gives an empty list.
-			while (!((--size) < 0)) {
+			while (--size >= 0) {
 				lt.Add(new TU2DNumber(0));
 			}
 			return lt;
