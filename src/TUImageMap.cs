@@ -3,12 +3,12 @@ using System.Collections.Generic;
 
 namespace jp.sytelio.free.tugame {
 	/// <summary>
-	/// Grid of cell values of type T; a value holds a chip-set number in the bits above m_bs and a
-	/// tile number in the low m_bs bits.
+	/// Grid of cell values of type T; a value holds a chip-set number in the bits above
+	/// m_iTileBits and a tile number in the low m_iTileBits bits.
 	/// </summary>
 	public class TUImageMap<T> : TU2DDraw where T : struct, IConvertible {
 		private TUImageChip[] m_tuica;
-		private int m_bs = 10;
+		private int m_iTileBits = 10;
 		private int m_column;
 		private int m_row;
 		private List<T> m_index;
@@ -62,8 +62,8 @@ namespace jp.sytelio.free.tugame {
 					float oddx = xx + (iy & 1) * fcw * m_fOddX;
 					float oddy = yy + (ix & 1) * fch * m_fOddY;
 					if (type >= 0 && m_tuica != null) {
-						// With m_bs 10, value 2053 draws tile 5 of chip set 2.
-						m_tuica[type >> m_bs].draw(type & ((1 << m_bs) - 1), oddx, oddy);
+						// With m_iTileBits 10, value 2053 draws tile 5 of chip set 2.
+						m_tuica[type >> m_iTileBits].draw(type & ((1 << m_iTileBits) - 1), oddx, oddy);
 					}
 					if (m_tucGrid != null) {
 						TUGame.setColor(m_tucGrid);

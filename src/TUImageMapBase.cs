@@ -10,7 +10,7 @@ namespace jp.sytelio.free.tugame {
 		private int m_column;
 		private int m_row;
 		/// <summary>
-		/// Cells are shorts, so with m_bs 10 only chip sets 0 to 31 fit in a positive value.
+		/// Cells are shorts, so with m_iTileBits 10 only chip sets 0 to 31 fit in a positive value.
 		/// </summary>
 		private short[] m_sa;
 
@@ -19,7 +19,7 @@ namespace jp.sytelio.free.tugame {
 
 		private Boolean m_bLoopX = false;
 		private Boolean m_bLoopY = false;
-		private int m_bs = 10;
+		private int m_iTileBits = 10;
 
 		public TUImageMapBase(int column, int row) {
 			init(column, row);
@@ -58,7 +58,7 @@ namespace jp.sytelio.free.tugame {
 					if (type >= 0) {
 						// The high bits pick the chip set and the low 10 bits pick the tile, so
 						// 1029 draws tile 5 of set 1.
-						m_tuica[type >> m_bs].draw(type & ((1 << m_bs) - 1), g, xx, yy);
+						m_tuica[type >> m_iTileBits].draw(type & ((1 << m_iTileBits) - 1), g, xx, yy);
 					}
 				}
 			}
@@ -254,7 +254,7 @@ namespace jp.sytelio.free.tugame {
 		public Boolean setTypei(int x, int y, int v, int i) {
 			// Packs chip set i above the tile number v; v must stay under 1024 or it spills into
 			// the set bits.
-			return setTypei(x, y, v | i << m_bs);
+			return setTypei(x, y, v | i << m_iTileBits);
 		}
 	}
 }
