@@ -93,8 +93,13 @@ namespace jp.sytelio.free.tugame {
 		}
 
 		protected Pen getPen() {
-			if (m_pen==null || m_pen.Color.ToArgb()!=m_color.getARGB() || m_pen.Width!=m_fStroke) {
+			// One pen per shape takes each new colour and stroke, so a shape shared by colour tiles
+			// makes no pen per draw.
+			if (m_pen==null) {
 				m_pen=new Pen(m_color.getNColor(), m_fStroke);
+			} else if (m_pen.Color.ToArgb()!=m_color.getARGB() || m_pen.Width!=m_fStroke) {
+				m_pen.Color=m_color.getNColor();
+				m_pen.Width=m_fStroke;
 			}
 			return m_pen;
 		}
